@@ -60,6 +60,8 @@ public class ControllNinja : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+        if (isDead)
+            return;
         if (Input.GetKey(KeyCode.D))
         {          
             // Spins both wheels 20 degrees per frame, clockwise when driving right.
@@ -74,11 +76,16 @@ public class ControllNinja : MonoBehaviour {
             myRig.AddForce(Vector2.left * speed);           
         }     
 
-        
+        if (Input.GetKeyUp(KeyCode.W) || Input.GetKeyUp(KeyCode.S))
+        {
+            anim.SetInteger("status", 0);
+        }
     }
 
     void FixedUpdate()
     {
+        if (isDead)
+            return;
         if (Input.GetKey(KeyCode.W))
         {
             anim.SetInteger("status", 1);
@@ -101,10 +108,6 @@ public class ControllNinja : MonoBehaviour {
                 myTranform.Rotate(new Vector3(0, 0, 20), -5);
             }
         }
-        else if (Input.GetKeyUp(KeyCode.W) || Input.GetKeyUp(KeyCode.S))
-        {
-            anim.SetInteger("status", 0);
-        }
 
     }
 
@@ -116,7 +119,7 @@ public class ControllNinja : MonoBehaviour {
             coli.gameObject.SetActive(false);
             PlaySound.Instance.PlayMusic(sound.Coin);
         }
-        else
+        else if (!isDead)
         {
             Debug.Log("Chet cmnr");
             isDead = true;

@@ -73,11 +73,11 @@ public class GameTests
     [Fact]
     public void RockCrashesAndStopsTheBike()
     {
-        string[] output = Run("Rock", "D");
-        Assert.Contains("play Ngaxe", output);
-        Assert.Contains("OnGameOver", output);
-        Assert.Contains("state=NgaXe shown=1", output.Last());
-        Assert.Equal(0, Field(output, "x")[1]);
+        string[] output = Run("Rock", "Rock", "D W");
+        Assert.Single(output, l => l == "play Ngaxe");
+        Assert.Single(output, l => l == "OnGameOver");
+        Assert.Contains("wheel=0 status=0 state=NgaXe shown=1", output.Last());
+        Assert.Equal(0, Field(output, "x")[2]);
     }
 
     [Fact]
